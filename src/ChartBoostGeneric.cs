@@ -126,8 +126,8 @@ public class ChartBoostGeneric : MonoBehaviour
                                         {
                                             Vungle.playAd(VungleScript.vunglePlacementID);
                                             // Vungle has no pause of its own here, so the game is
-                                            // frozen and muted; something outside this class must
-                                            // restore time scale and volume.
+                                            // frozen and muted; VungleScript restores time scale
+                                            // and volume when the ad ends.
                                             Time.timeScale = 0;
                                             AudioListener.volume = 0;
                                         }

@@ -20,7 +20,7 @@ public class mainWorking : MonoBehaviour
 	void Start ()
 	{
 		isClickAvailble = true;
-		StartCoroutine (DressUpButton ());
+		StartCoroutine ("DressUpButton");
 	}
 	
 	// Update is called once per frame
@@ -157,9 +157,8 @@ public class mainWorking : MonoBehaviour
 			{
 				eatableObject.SetActive(false);
 			}
-			// Each call with index 0 starts another coroutine, so several blink loops can run
-			// together.
-			StartCoroutine (DressUpButton ());
+			StopCoroutine ("DressUpButton");
+			StartCoroutine ("DressUpButton");
 
 		}
 		else if(index == 2)
@@ -174,9 +173,7 @@ public class mainWorking : MonoBehaviour
 				GameObject.Find ("dressBtn").GetComponent<BoxCollider>().enabled=false;
 			}
 			
-			// StopCoroutine is given a new enumerator rather than the running one, so the blink
-			// loop started earlier keeps running.
-			StopCoroutine (DressUpButton ());
+			StopCoroutine ("DressUpButton");
 			if (eatableObject != null) 
 			{
 				eatableObject.SetActive (true);
@@ -196,7 +193,7 @@ public class mainWorking : MonoBehaviour
 				GameObject.Find ("dressBtn").GetComponent<SpriteRenderer>().enabled=false;
 				GameObject.Find ("dressBtn").GetComponent<BoxCollider>().enabled=false;
 			}
-			StopCoroutine (DressUpButton ());
+			StopCoroutine ("DressUpButton");
 			if (dressUpRef != null) 
 			{
 				dressUpRef.SetActive (true);
