@@ -120,8 +120,8 @@ GameObject Sprite (string name)
 
 GameObject Icon (string name, float x, float y)
 {
-	GameObject icon = Packet (name, x);
-	icon.transform.position = new Vector2 (x, y);
+	GameObject icon = Make (name, x, y, false);
+	icon.AddComponent<BoxCollider2D> ();
 	icon.AddComponent<Rigidbody2D> ();
 	icon.AddComponent<Drag_object> ().particles = sparkle;
 	icon.SetActive (true);
