@@ -51,7 +51,7 @@ public class CollisionDetectionForMedicine : MonoBehaviour
         // particles can play.
         if (this.lastMedicine)
         {
-            GameObject gameObject = GameObject.FindGameObjectWithTag("med6");
+            GameObject.FindGameObjectWithTag("med6");
             Debug.Log("Last Medicine is Checked");
             base.StartCoroutine(this.waitandLoadNextLevel());
         }
