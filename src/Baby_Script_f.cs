@@ -5,7 +5,7 @@ public class Baby_Script_f : MonoBehaviour
 	public GameObject nextPacket;
 	public GameObject currentPacket;
 
-	int i;
+	int clicks;
 	public GameObject boy;
 	public GameObject girl;
 	public bool AsfScene;
@@ -23,7 +23,7 @@ public class Baby_Script_f : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		i = 0;
+		clicks = 0;
 
 		if (AsfScene) 
 		{
@@ -50,9 +50,9 @@ public class Baby_Script_f : MonoBehaviour
 			// The number is re-rolled on every click, and so is the static value read later by the
 			// AsfScene branch.
 			number = Random.Range (0, 10);	
-			i++;
+			clicks++;
 
-			Debug.Log ("click" + i);
+			Debug.Log ("click" + clicks);
 
 
 			if (PlayerPrefs.GetString ("baby") == "triplet") 
@@ -66,7 +66,7 @@ public class Baby_Script_f : MonoBehaviour
 				// the third click locks further input.
 				Invoke ("boyIsComingOut", 1.5f);
 
-				if(i==3)
+				if(clicks==3)
 				{
 					AsfScene = true;
 				}
@@ -80,7 +80,7 @@ public class Baby_Script_f : MonoBehaviour
 				// Twins show the boy and swap to the girl after 1.5 s; the second click locks
 				// further input.
 				Invoke ("GirlComingOut", 1.5f);
-				if(i==2)
+				if(clicks==2)
 				{
 					AsfScene = true;
 				}
