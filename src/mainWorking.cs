@@ -35,11 +35,11 @@ public class mainWorking : MonoBehaviour
 
                     // Every other item is hidden and only MainItem is shown, so one item is
                     // visible at a time.
-                    foreach (var a in otherItems)
+                    foreach (var item in otherItems)
                     {
-                        if (MainItem != a) 
+                        if (MainItem != item) 
 						{	
-							a.SetActive(false);
+							item.SetActive(false);
 		   			    }
                     }
                     MainItem.SetActive (true);
@@ -80,11 +80,11 @@ public class mainWorking : MonoBehaviour
         if (isClickAvailble == true && Time.timeScale !=0)
 		{
 			ActiveDressUpScroller(0);
-            foreach (var a in otherItems)
+            foreach (var item in otherItems)
             {
-                if (MainItem != a)
+                if (MainItem != item)
                 {
-                    a.SetActive(false);
+                    item.SetActive(false);
                 }
             }
 
